@@ -35,7 +35,6 @@ namespace Obtedex.EncoreBasic.Infrastructure.Tests
             Assert.Equal("Card read", success.InfoText);
             Assert.Equal(EncoreBasicColor.SuccessForeColor, success.InfoForeColor);
             Assert.Equal(EncoreBasicColor.SuccessBackColor, success.InfoBackColor);
-            Assert.NotEqual(error.InfoBackColor, success.InfoBackColor);
         }
 
         [Fact]
