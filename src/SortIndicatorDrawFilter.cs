@@ -48,15 +48,15 @@ namespace Obtedex.EncoreBasic.Infrastructure.Utilities
         bool IUIElementDrawFilter.DrawElement(DrawPhase drawPhase,
                                               ref UIElementDrawParams drawParams)
         {
-            var headerElem =
+            var columnHeader =
                 drawParams.Element.GetContext(typeof(ColumnHeader)) as ColumnHeader;
 
-            if ( headerElem == null ||
-                 headerElem.Column == null )
+            if ( columnHeader == null ||
+                 columnHeader.Column == null )
                 return false;
 
             bool sortAscending =
-                ( headerElem.Column.SortIndicator == SortIndicator.Ascending );
+                ( columnHeader.Column.SortIndicator == SortIndicator.Ascending );
 
             // fit the indicators before or after the text, depending on the text alignment.
             Rectangle rect = drawParams.Element.Rect;
@@ -64,7 +64,7 @@ namespace Obtedex.EncoreBasic.Infrastructure.Utilities
             // Indicators are limited to a 17 px tall band. For example, a 27 px header with
             // centred text gets Y += 5 and Height = 17.
             if ( rect.Height > 17 ) {
-                switch ( headerElem.Appearance.TextVAlign ) {
+                switch ( columnHeader.Appearance.TextVAlign ) {
                     case VAlign.Bottom:
                         rect.Y += rect.Height - 17;
                         break;
