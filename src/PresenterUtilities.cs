@@ -143,9 +143,9 @@ namespace Obtedex.EncoreBasic.Infrastructure.Utilities
             // Enum.GetValues gives the values in order of their underlying numbers, not
             // declaration order. The ArrayList is filled so that the optional comparer can reorder
             // them.
-            var orderEnum = Enum.GetValues(enumType);
+            var enumValues = Enum.GetValues(enumType);
             var sortedList = new ArrayList();
-            sortedList.AddRange(orderEnum);
+            sortedList.AddRange(enumValues);
             if (comparer != null)
             {
                 sortedList.Sort(comparer);
