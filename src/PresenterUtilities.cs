@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Resources;
 using Encore.DataContainers;
-using EncoreLite.DataContainers;
 using Obtedex.EncoreBasic.Infrastructure.DataContainers;
 
 
@@ -48,7 +47,7 @@ namespace Obtedex.EncoreBasic.Infrastructure.Utilities
                     // Looks for the entry assembly's own Properties.Resources. This fails when
                     // there is no entry assembly or the resource is missing, and the empty catch
                     // lets the fallback below handle that.
-                    var resources = new System.Resources.ResourceManager(string.Format("{0}.Properties.Resources", Assembly.GetEntryAssembly().GetName().Name), Assembly.GetEntryAssembly());
+                    var resources = new ResourceManager(string.Format("{0}.Properties.Resources", Assembly.GetEntryAssembly().GetName().Name), Assembly.GetEntryAssembly());
                     applicationVersion = resources.GetString("ProductVersion");
                 }
                 catch
